@@ -54,8 +54,8 @@ namespace example
 
             for (int i = 2; i < args.Length; i++)
             {
-                string sDataItemName = args[i].Substring(0, args[i].IndexOf('='));
-                string sValue = args[i].Substring(args[i].IndexOf('=') + 1);
+                string[] item = args[i].Split(new[] { '=' }, 2);
+                string sDataItemName = item[0], sValue = item[1];
                 ilbo.SetDataItem("", sDataItemName, 1, sValue);
                 Console.WriteLine("SetDataItem(\"\", " + sDataItemName + ", 1, " + sValue + ") -> done");
                 Console.WriteLine("GetDataItem(\"\", " + sDataItemName + ", 1) -> \"" + ilbo.GetDataItem("", sDataItemName, 1) + "\"");
