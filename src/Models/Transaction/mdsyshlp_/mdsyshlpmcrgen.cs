@@ -23,7 +23,7 @@ namespace mdsyshlp_
 {
     public class mdsyshlpmcrgen : IILBO, IContext, IIlboCallOut
     {
-        #region WV_ILBO
+        #region VW_ILBO
 
         public IControl GetControl(string sControlID)
         {
